@@ -72,7 +72,7 @@ public class Fazenda : MonoBehaviour
         
         StartCoroutine(AtivarTextoFazenda("Muito\nEnsolarado!"));
         GetComponent<SpriteRenderer>().sprite = estadosFazenda[1];
-        icone.GetComponent<Icone>().GetComponent<SpriteRenderer>().sprite = icone.estadosIcone[1];
+        icone.GetComponent<SpriteRenderer>().sprite = icone.estadosIcone[1];
         corotinaAtivada = false;
         // If the trigger is at or below the current temperature, the loop is skipped and
         // ventilation starts at once.
@@ -90,7 +90,7 @@ public class Fazenda : MonoBehaviour
 
         StartCoroutine(AtivarTextoFazenda("Ventilando\na fazenda..."));
         GetComponent<SpriteRenderer>().sprite = estadosFazenda[2];
-        icone.GetComponent<Icone>().GetComponent<SpriteRenderer>().sprite = icone.estadosIcone[2];
+        icone.GetComponent<SpriteRenderer>().sprite = icone.estadosIcone[2];
         corotinaAtivada = false;
         // Cools by one degree per second for the configured seconds, e.g. 10 s takes 35 down to
         // 25.

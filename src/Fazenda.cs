@@ -55,7 +55,7 @@ public class Fazenda : MonoBehaviour
         icone.GetComponent<SpriteRenderer>().sprite = icone.estadosIcone[0];
         // Cleared before the first yield so the next Update does not start the same phase again.
         corotinaAtivada = false;
-        while(!(estaEnsolarado)){
+        while(!estaEnsolarado){
              // Range with ints excludes the upper bound, so 1..20 gives a 1-in-20 chance per
              // second.
              chance = UnityEngine.Random.Range(1, 21);
